@@ -1,6 +1,6 @@
 #!/bin/bash
 cd "$(dirname "$0")/.."
-dotnet build src/launcher/pro -o app >/dev/null || exit 1
+dotnet build src/launcher/pro -o app || exit 1
 t=$(mktemp -d) pass=0 fail=0
 check() { if [ "$2" = 0 ]; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $1"; fi; }
 lay() { mkdir -p "$t/$1/tools"; cp app/AutoDuckingPro.exe "$t/$1/"; cp stubs/tools/node.exe "$t/$1/tools/"; }
